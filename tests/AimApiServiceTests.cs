@@ -10,18 +10,9 @@ using Xunit;
 namespace CydaVik.Tests
 {
     /// <summary>
-    /// Runs alone: the data file path and the error subscription are process-wide.
-    /// </summary>
-    [CollectionDefinition("AimApi", DisableParallelization = true)]
-    public class AimApiCollection
-    {
-    }
-
-    /// <summary>
     /// AimApiService over the native stand-in: build stubs/aimapi/libaimapi.so first and put its
     /// folder on LD_LIBRARY_PATH. Each test writes its own data file (format in aimapi.c).
     /// </summary>
-    [Collection("AimApi")]
     public class AimApiServiceTests : IDisposable
     {
         // CP01: 60 AIN blocks and a PID in one compound (pages of 50 and 11); CP02: 55 numbered

@@ -15,7 +15,7 @@
  * a count), type 6.
  *
  * Calls return 0, or -1 with reterr: 1018 no records for that name (or an
- * unknown name); 2 AIMAPI_DATA unset or its file unreadable; 22 maxnum < 1.
+ * unknown name); 2 AIMAPI_DATA unset or its file unreadable.
  * At most maxnum records a call; more = 1 while more remain, and the next
  * identical call gives the next page. The position is kept per function and
  * reset when the argument changes, after the last page, or on an error.
@@ -101,10 +101,10 @@ static int run(struct page *p, char kind, const char *arg, int maxnum,
         p->pos = 0;
     }
     *more = *actnum = *reterr = 0;
-    total = maxnum < 1 ? -2 : scan(kind, arg, p->pos, maxnum, a, aw, b, bw, types);
+    total = scan(kind, arg, p->pos, maxnum, a, aw, b, bw, types);
     if (total <= 0) {
         p->pos = 0;
-        *reterr = total == 0 ? 1018 : total == -1 ? 2 : 22;
+        *reterr = total == 0 ? 1018 : 2;
         return -1;
     }
     left = total - p->pos; /* < 0 if the file shrank */
