@@ -1,10 +1,6 @@
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraLayout.Customization;
-using DevExpress.XtraLayout.Customization.Controls;
 using ComponentModel = System.ComponentModel;
 using Control = System.Windows.Forms.Control;
 using DataObject = System.Windows.Forms.DataObject;
