@@ -68,7 +68,7 @@ namespace CydaVik.Views {
             controlProcessors = filteredList;
         }
       } else
-        EventAggregator.Instance.Publish(new ErrorMessage($"Missing file \"{Properties::Settings.Default.ControlProcessorsFilePath}\" to identify CPs."));
+        EventAggregator.Instance.Publish(new ErrorMessage($"Missing file \"{(Properties::Settings.Default.ControlProcessorsFilePath)}\" to identify CPs."));
 
       e.Result = controlProcessors;
     }

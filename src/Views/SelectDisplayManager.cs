@@ -28,7 +28,7 @@ namespace CydaVik.Views {
     void GetDisplayManagers(object sender, DoWorkEventArgs e) {
       var file = new FileInfo(Properties::Settings.Default.DisplayManagersFilePath);
       if(!file.Exists) {
-        EventAggregator.Instance.Publish(new ErrorMessage($"Missing file \"{Properties::Settings.Default.DisplayManagersFilePath}\" to identify display managers."));
+        EventAggregator.Instance.Publish(new ErrorMessage($"Missing file \"{(Properties::Settings.Default.DisplayManagersFilePath)}\" to identify display managers."));
         // Cancelling makes the completed handler return early, leaving only the "(Default)" entry.
         e.Cancel = true;
         return;
@@ -38,7 +38,7 @@ namespace CydaVik.Views {
       // removed by Trim, so "DM1\nDM2" stays one entry.
       var displayManagers = content.Split(new[] { ' ' }).Where(dm => !String.IsNullOrWhiteSpace(dm)).Select(dm => dm.Trim()).ToList();
       if(displayManagers.Count == 0) {
-        EventAggregator.Instance.Publish(new ErrorMessage($"Empty display manager file \"{Properties::Settings.Default.DisplayManagersFilePath}\"."));
+        EventAggregator.Instance.Publish(new ErrorMessage($"Empty display manager file \"{(Properties::Settings.Default.DisplayManagersFilePath)}\"."));
         e.Cancel = true;
         return;
       }
