@@ -2,25 +2,23 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using CydaVik.Events;
 using CydaVik.Models;
 using CydaVik.Views;
+using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using Xunit;
 
 namespace CydaVik.Tests
 {
     /// <summary>
-    /// Starts the main form as the program does, on a UI thread of its own, on the AIM stand-in's
+    /// Starts the main form as the program does, on the AIM stand-in's
     /// sample plant and the sample site files, with CP6002 and CP6004 saved as chosen.
     /// </summary>
     public sealed class HomeViewFixture : IDisposable
     {
         public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-        private readonly Thread thread;
-
         public HomeViewFixture()
         {
             Environment.SetEnvironmentVariable("AIMAPI_DATA", Path.Combine(Root, "stubs/aimapi/plant.txt"));
@@ -29,41 +27,24 @@ namespace CydaVik.Tests
             Properties.Settings.Default["DisplayManagersFilePath"] = Path.Combine(Root, "src/DisplayManagers.txt");
             Properties.Settings.Default.SelectedControlProcessors = "cp6004, CP6002";
             Properties.Settings.Default.SelectedDisplayManager = "DM02";
-            var shown = new ManualResetEventSlim();
-            thread = new Thread(() =>
+            Ui.Run(() =>
             {
                 _ = ExceptionHandler.Instance;
                 View = new HomeView();
-                View.Shown += (sender, e) => shown.Set();
-                Application.Run(View);
+                View.Show();
+                Ui.WaitFor(() => Rows.Count > 0);
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(shown.Wait(TimeSpan.FromSeconds(30)));
         }
 
         public HomeView View { get; private set; }
 
+        public IList Rows => (IList)Find<FlatDataSetGrid>("flatDataSetGrid").Controls.OfType<GridControl>().Single().DataSource;
+
         public T Find<T>(string name) where T : Control => (T)View.Controls.Find(name, true).Single();
-
-        public T Invoke<T>(Func<T> func) => (T)View.Invoke(func);
-
-        /// <summary>
-        /// Waits until the condition, run on the UI thread, holds.
-        /// </summary>
-        public void WaitFor(Func<bool> condition)
-        {
-            for (var i = 0; !Invoke(condition); i++)
-            {
-                Assert.True(i < 2000, "Timed out.");
-                Thread.Sleep(10);
-            }
-        }
 
         public void Dispose()
         {
-            View.Invoke(new Action(View.Close));
-            thread.Join();
+            Ui.Run(View.Close);
         }
     }
 
@@ -76,6 +57,43 @@ namespace CydaVik.Tests
             this.fixture = fixture;
         }
 
-        private IList Rows => (IList)fixture.Find<GridControl>("gridControl").DataSource;
+        [Fact]
+        public void OpenInFoxView_StartsPrefWithTheDisplayManagerAndTheChosenRow()
+        {
+            var row = new FlatDataSet { CompoundName = "REACTOR", BlockName = "TIC201", BlockTypeName = "PID" };
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            var log = Path.Combine(folder, "pref.log");
+            File.Copy(Path.Combine(HomeViewFixture.Root, "stubs/foxview/pref.exe"), Path.Combine(folder, "pref.exe"));
+            string error = null;
+            Action<ErrorMessage> onError = e => error = e.Message;
+            EventAggregator.Instance.Subscribe(onError);
+            Ui.Run(() =>
+            {
+                var openButton = fixture.Find<SimpleButton>("openFoxViewButton");
+                Ui.WaitFor(() => fixture.View.SelectDisplayManager.GetSelectedDisplayManager() == "DM02");
+                EventAggregator.Instance.Publish(new SelectionChangedMessage(row));
+
+                openButton.PerformClick();
+                Ui.WaitFor(() => error != null);
+                Assert.Equal("Missing environment variable FOXSYS32.", error);
+
+                // A click while the worker is busy is ignored, so it is given time to finish.
+                var busyUntil = DateTime.Now.AddSeconds(0.5);
+                Ui.WaitFor(() => DateTime.Now > busyUntil);
+                Environment.SetEnvironmentVariable("FOXSYS32", folder);
+                openButton.PerformClick();
+                Ui.WaitFor(() => File.Exists(log) && File.ReadAllLines(log).Length == 1);
+                EventAggregator.Instance.Publish(new OpenCompoundInFoxViewMessage(row));
+                Ui.WaitFor(() => File.ReadAllLines(log).Length == 2);
+                Assert.Equal(new[] { "-DM02 dmcmd stddisp REACTOR:TIC201 PID", "-DM02 dmcmd stddisp REACTOR CMP" }, File.ReadAllLines(log));
+
+                error = null;
+                row.BlockName = "TIC\"201";
+                EventAggregator.Instance.Publish(new OpenBlockInFoxViewMessage(row));
+                Ui.WaitFor(() => error != null);
+                Assert.Equal("Invalid compound or block name.", error);
+            });
+            EventAggregator.Instance.Unsubscribe(onError);
+        }
     }
 }

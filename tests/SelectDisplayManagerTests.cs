@@ -35,45 +35,54 @@ namespace CydaVik.Tests
         [Fact]
         public void Load_ListsTheFileAfterDefault_AndPreselectsTheSavedChoice()
         {
-            File.WriteAllText(file, "DM01  DM02 DM03\n");
-            var view = new SelectDisplayManager();
+            Ui.Run(() =>
+            {
+                File.WriteAllText(file, "DM01  DM02 DM03\n");
+                var view = new SelectDisplayManager();
 
-            var combo = Load(view, c => c.Properties.Items.Count > 1);
+                var combo = Load(view, c => c.Items.Count > 1);
 
-            Assert.Equal(new[] { "(Default)", "DM01", "DM02", "DM03" }, combo.Properties.Items.Cast<string>());
-            Assert.Equal("DM02", view.GetSelectedDisplayManager());
-            combo.SelectedIndex = 0;
-            Assert.Null(view.GetSelectedDisplayManager());
-            Assert.Equal("(Default)", Properties.Settings.Default.SelectedDisplayManager);
+                Assert.Equal(new[] { "(Default)", "DM01", "DM02", "DM03" }, combo.Items.Cast<string>());
+                Assert.Equal("DM02", view.GetSelectedDisplayManager());
+                combo.SelectedIndex = 0;
+                Assert.Null(view.GetSelectedDisplayManager());
+                Assert.Equal("(Default)", Properties.Settings.Default.SelectedDisplayManager);
+            });
         }
 
         [Fact]
         public void Load_PrefersTheDisplayManagerNamedOnTheCommandLine()
         {
-            File.WriteAllText(file, "DM01 DM02 DM03");
-            Arguments.Instance.DisplayManager = "DM03";
-            var view = new SelectDisplayManager();
+            Ui.Run(() =>
+            {
+                File.WriteAllText(file, "DM01 DM02 DM03");
+                Arguments.Instance.DisplayManager = "DM03";
+                var view = new SelectDisplayManager();
 
-            Load(view, c => c.Properties.Items.Count > 1);
+                Load(view, c => c.Items.Count > 1);
 
-            Assert.Equal("DM03", view.GetSelectedDisplayManager());
+                Assert.Equal("DM03", view.GetSelectedDisplayManager());
+            });
         }
 
         [Fact]
         public void Load_ReportsAMissingFile_AndKeepsOnlyDefault()
         {
-            File.Delete(file);
-            string error = null;
-            Action<ErrorMessage> onError = e => error = e.Message;
-            EventAggregator.Instance.Subscribe(onError);
-            var view = new SelectDisplayManager();
+            Ui.Run(() =>
+            {
+                File.Delete(file);
+                string error = null;
+                Action<ErrorMessage> onError = e => error = e.Message;
+                EventAggregator.Instance.Subscribe(onError);
+                var view = new SelectDisplayManager();
 
-            var combo = Load(view, c => error != null);
-            EventAggregator.Instance.Unsubscribe(onError);
+                var combo = Load(view, c => error != null);
+                EventAggregator.Instance.Unsubscribe(onError);
 
-            Assert.Equal($"Missing file \"{file}\" to identify display managers.", error);
-            Assert.Equal(new[] { "(Default)" }, combo.Properties.Items.Cast<string>());
-            Assert.Null(view.GetSelectedDisplayManager());
+                Assert.Equal($"Missing file \"{file}\" to identify display managers.", error);
+                Assert.Equal(new[] { "(Default)" }, combo.Items.Cast<string>());
+                Assert.Null(view.GetSelectedDisplayManager());
+            });
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -7,10 +8,57 @@ using Xunit;
 namespace CydaVik.Tests
 {
     /// <summary>
-    /// Lets a test's own thread run the messages of the controls it made until a condition holds.
+    /// One UI thread with a message loop for every control the tests make, as Windows Forms under
+    /// Mono serves only one well.
     /// </summary>
     public static class Ui
     {
+        private static readonly Control Thread = Start();
+
+        private static Control Start()
+        {
+            Control control = null;
+            var ready = new ManualResetEventSlim();
+            var thread = new Thread(() =>
+            {
+                control = new Control();
+                control.CreateControl();
+                ready.Set();
+                Application.Run();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.Wait();
+            return control;
+        }
+
+        /// <summary>
+        /// Runs a test's body on the UI thread and rethrows what it throws.
+        /// </summary>
+        public static void Run(Action body)
+        {
+            Exception error = null;
+            Thread.Invoke(new Action(() =>
+            {
+                try
+                {
+                    body();
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+            }));
+            if (error != null)
+            {
+                ExceptionDispatchInfo.Capture(error).Throw();
+            }
+        }
+
+        /// <summary>
+        /// On the UI thread: runs its messages until the condition holds.
+        /// </summary>
         public static void WaitFor(Func<bool> condition)
         {
             var watch = Stopwatch.StartNew();
@@ -18,7 +66,7 @@ namespace CydaVik.Tests
             {
                 Assert.True(watch.Elapsed < TimeSpan.FromSeconds(20), "Timed out.");
                 Application.DoEvents();
-                Thread.Sleep(10);
+                System.Threading.Thread.Sleep(10);
             }
         }
 
