@@ -18,9 +18,7 @@ namespace DevExpress.Data
 
 namespace DevExpress.Data.Filtering
 {
-    /// <summary>
-    /// A filter condition over a row, read through a function from field name to display text.
-    /// </summary>
+    /// <summary>A condition on a row, given as a function from field name to display text.</summary>
     public abstract class CriteriaOperator
     {
         internal abstract bool Fit(Func<string, string> text);
@@ -37,8 +35,6 @@ namespace DevExpress.Data.Filtering
         public List<CriteriaOperator> Operands { get; } = new List<CriteriaOperator>();
 
         internal override bool Fit(Func<string, string> text) => Operands.All(o => o.Fit(text));
-
-        public override string ToString() => string.Join(" And ", Operands);
     }
 
     /// <summary>The field's display text equals the value, ignoring case.</summary>
@@ -55,13 +51,9 @@ namespace DevExpress.Data.Filtering
 
         internal override bool Fit(Func<string, string> text) =>
             string.Equals(text(field), Convert.ToString(value), StringComparison.OrdinalIgnoreCase);
-
-        public override string ToString() => $"[{field}] = '{value}'";
     }
 
-    /// <summary>
-    /// The find panel's term: one of the fields contains (or starts with) the text, ignoring case.
-    /// </summary>
+    /// <summary>The find term: a field contains (or starts with) the text, ignoring case.</summary>
     internal class FindOperator : CriteriaOperator
     {
         private readonly string[] fields;

@@ -198,7 +198,7 @@ namespace DevExpress.XtraEditors
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            var args = new CustomDisplayTextEventArgs(EditValue, Convert.ToString(EditValue));
+            var args = new CustomDisplayTextEventArgs { Value = EditValue, DisplayText = Convert.ToString(EditValue) };
             CustomDisplayText?.Invoke(this, args);
             var prompt = string.IsNullOrEmpty(args.DisplayText);
             e.Graphics.Clear(SystemColors.Window);
@@ -231,13 +231,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class CustomDisplayTextEventArgs : EventArgs
     {
-        public CustomDisplayTextEventArgs(object value, string displayText)
-        {
-            Value = value;
-            DisplayText = displayText;
-        }
-
-        public object Value { get; }
+        public object Value { get; internal set; }
         public string DisplayText { get; set; }
     }
 }
@@ -328,7 +322,7 @@ namespace DevExpress.XtraEditors.ButtonPanel
 
 namespace DevExpress.XtraLayout
 {
-    /// <summary>Items added below the first control (docked Fill), each one button row tall.</summary>
+    /// <summary>Each added control goes below the first (docked Fill), one button row tall; the text is not shown.</summary>
     public class LayoutControl : Control
     {
         public LayoutItemCollection Items { get; } = new LayoutItemCollection();
@@ -338,17 +332,14 @@ namespace DevExpress.XtraLayout
             control.Dock = DockStyle.Bottom;
             control.Height = Font.Height + 16;
             Controls.Add(control);
-            var item = new LayoutControlItem { Text = text, Control = control };
-            Items.Add(item);
-            return item;
+            Items.Add(new LayoutControlItem());
+            return Items[Items.Count - 1];
         }
     }
 
     public class LayoutControlItem
     {
         public string Name { get; set; }
-        public string Text { get; set; }
-        public Control Control { get; set; }
     }
 
     public class LayoutItemCollection : List<LayoutControlItem>
@@ -366,12 +357,7 @@ namespace DevExpress.XtraBars
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarButtonItem item)
-        {
-            Item = item;
-        }
-
-        public BarButtonItem Item { get; }
+        public BarButtonItem Item { get; internal set; }
     }
 
     public class BarButtonItem : Component
@@ -382,13 +368,12 @@ namespace DevExpress.XtraBars
 
         public event ItemClickEventHandler ItemClick;
 
-        public void PerformClick() => ItemClick?.Invoke(this, new ItemClickEventArgs(this));
+        public void PerformClick() => ItemClick?.Invoke(this, new ItemClickEventArgs { Item = this });
     }
 }
 
 namespace DevExpress.XtraSplashScreen
 {
-    /// <summary>A borderless form centred on the screen.</summary>
     public class SplashScreen : Form
     {
         public SplashScreen()
@@ -401,7 +386,6 @@ namespace DevExpress.XtraSplashScreen
 
 namespace DevExpress.XtraWaitForm
 {
-    /// <summary>A marquee progress bar.</summary>
     public class ProgressPanel : ProgressBar
     {
         public ProgressPanel()

@@ -1,7 +1,6 @@
 // A stand-in for DevExpress WinForms, written from the project's callers: the grid control, its
 // columns and the grid's event arguments. The view itself is in GridView.cs.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -28,8 +27,7 @@ namespace DevExpress.XtraGrid
 
         public GridControl()
         {
-            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint
-                | ControlStyles.UserPaint | ControlStyles.Selectable, true);
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
             BackColor = SystemColors.Window;
             Controls.Add(ScrollBar);
             ScrollBar.ValueChanged += (sender, e) => Invalidate();
@@ -105,21 +103,12 @@ namespace DevExpress.XtraGrid
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            Focus();
             mainView?.OnMouseDown(e.Location, e.Clicks);
         }
 
         protected override void OnDoubleClick(EventArgs e) => mainView?.RaiseDoubleClick();
 
         protected override void OnMouseWheel(MouseEventArgs e) => mainView?.ScrollBy(-3 * Math.Sign(e.Delta));
-
-        protected override bool IsInputKey(Keys keyData) => keyData == Keys.Up || keyData == Keys.Down || base.IsInputKey(keyData);
-
-        protected override void OnKeyDown(KeyEventArgs e)
-        {
-            base.OnKeyDown(e);
-            mainView?.MoveFocus(e.KeyCode == Keys.Up ? -1 : e.KeyCode == Keys.Down ? 1 : 0);
-        }
     }
 
     public class GridSummaryItem
@@ -127,13 +116,9 @@ namespace DevExpress.XtraGrid
         public GridSummaryItem(SummaryItemType summaryType, string fieldName, string displayFormat)
         {
             SummaryType = summaryType;
-            FieldName = fieldName;
-            DisplayFormat = displayFormat;
         }
 
         public SummaryItemType SummaryType { get; }
-        public string FieldName { get; }
-        public string DisplayFormat { get; }
     }
 
     public class GridColumnSummaryItem : GridSummaryItem
@@ -218,82 +203,44 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class RowCellCustomDrawEventArgs : EventArgs
     {
-        internal RowCellCustomDrawEventArgs(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance,
-            int rowHandle, GridColumn column, object cellValue, string displayText)
-        {
-            Cache = cache;
-            Bounds = bounds;
-            Appearance = appearance;
-            RowHandle = rowHandle;
-            Column = column;
-            CellValue = cellValue;
-            DisplayText = displayText;
-        }
-
-        public GraphicsCache Cache { get; }
-        public Rectangle Bounds { get; }
-        public AppearanceObject Appearance { get; }
-        public int RowHandle { get; }
-        public GridColumn Column { get; }
-        public object CellValue { get; }
-        public string DisplayText { get; }
+        public GraphicsCache Cache { get; internal set; }
+        public Rectangle Bounds { get; internal set; }
+        public AppearanceObject Appearance { get; internal set; }
+        public int RowHandle { get; internal set; }
+        public GridColumn Column { get; internal set; }
+        public object CellValue { get; internal set; }
+        public string DisplayText { get; internal set; }
         /// <summary>True when the handler has painted the cell.</summary>
         public bool Handled { get; set; }
     }
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
-        {
-            PrevFocusedRowHandle = prevFocusedRowHandle;
-            FocusedRowHandle = focusedRowHandle;
-        }
-
-        public int PrevFocusedRowHandle { get; }
-        public int FocusedRowHandle { get; }
+        public int PrevFocusedRowHandle { get; internal set; }
+        public int FocusedRowHandle { get; internal set; }
     }
 
     public class FocusedRowObjectChangedEventArgs : EventArgs
     {
-        public FocusedRowObjectChangedEventArgs(int rowHandle, object row)
-        {
-            RowHandle = rowHandle;
-            Row = row;
-        }
-
-        public int RowHandle { get; }
+        public int RowHandle { get; internal set; }
         /// <summary>Null on a group row.</summary>
-        public object Row { get; }
+        public object Row { get; internal set; }
     }
 
     /// <summary>Handled true: Visible decides; otherwise the view's criteria decide.</summary>
     public class RowFilterEventArgs : EventArgs
     {
-        public RowFilterEventArgs(int listSourceRow)
-        {
-            ListSourceRow = listSourceRow;
-        }
-
-        public int ListSourceRow { get; }
+        public int ListSourceRow { get; internal set; }
         public bool Visible { get; set; }
         public bool Handled { get; set; }
     }
 
     public class CustomColumnDataEventArgs : EventArgs
     {
-        internal CustomColumnDataEventArgs(GridColumn column, int listSourceRowIndex, object row, bool isGetData, object value)
-        {
-            Column = column;
-            ListSourceRowIndex = listSourceRowIndex;
-            Row = row;
-            IsGetData = isGetData;
-            Value = value;
-        }
-
-        public GridColumn Column { get; }
-        public int ListSourceRowIndex { get; }
-        public object Row { get; }
-        public bool IsGetData { get; }
+        public GridColumn Column { get; internal set; }
+        public int ListSourceRowIndex { get; internal set; }
+        public object Row { get; internal set; }
+        public bool IsGetData { get; internal set; }
         public bool IsSetData => !IsGetData;
         public object Value { get; set; }
     }
@@ -307,12 +254,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class RowClickEventArgs : EventArgs
     {
-        public RowClickEventArgs(int rowHandle)
-        {
-            RowHandle = rowHandle;
-        }
-
-        public int RowHandle { get; }
+        public int RowHandle { get; internal set; }
     }
 
     public class GridViewAppearances

@@ -29,9 +29,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         private static readonly Color GroupBack = Color.FromArgb(242, 242, 242);
         private readonly HashSet<string> expanded = new HashSet<string>();
         private IList list = new object[0];
-        /// <summary>The list index of each data row, by handle.</summary>
+        /// <summary>The list index of each data row by handle.</summary>
         private List<int> dataRows = new List<int>();
-        /// <summary>Group and data rows in display order; shown leaves out those in collapsed groups.</summary>
+        /// <summary>All rows in display order; shown leaves out those in collapsed groups.</summary>
         private List<Node> nodes = new List<Node>();
         private List<Node> shown = new List<Node>();
         private int levels;
@@ -219,17 +219,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridControl.ScrollBar.Value = Math.Max(0, Math.Min(MaxTop, GridControl.ScrollBar.Value + rows));
         }
 
-        internal void MoveFocus(int step)
-        {
-            var index = shown.IndexOf(focused) + step;
-            if (step != 0 && index >= 0 && index < shown.Count)
-            {
-                SetFocus(shown[index]);
-                var top = GridControl.ScrollBar.Value;
-                ScrollBy(index < top ? index - top : Math.Max(0, index - top - PageRows + 1));
-            }
-        }
-
         /// <summary>Focuses the row; a single click also toggles a group row and raises RowClick.</summary>
         internal void OnMouseDown(Point point, int clicks)
         {
@@ -246,7 +235,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     expanded.Add((string)node.Key);
                 }
                 ShowNodes();
-                RowClick?.Invoke(this, new RowClickEventArgs(node.Handle));
+                RowClick?.Invoke(this, new RowClickEventArgs { RowHandle = node.Handle });
             }
         }
 
@@ -305,7 +294,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var value = Data(column, node.ListIndex);
             var appearance = new Utils.AppearanceObject { Font = GridControl.Font, ForeColor = SystemColors.WindowText, BackColor = back };
-            var e = new RowCellCustomDrawEventArgs(cache, bounds, appearance, node.Handle, column, value, column.DisplayFormat.GetDisplayText(value));
+            var e = new RowCellCustomDrawEventArgs
+            {
+                Cache = cache, Bounds = bounds, Appearance = appearance, RowHandle = node.Handle, Column = column,
+                CellValue = value, DisplayText = column.DisplayFormat.GetDisplayText(value)
+            };
             CustomDrawCell?.Invoke(this, e);
             if (e.Handled)
             {
@@ -370,8 +363,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 var previous = FocusedRowHandle;
                 focused = node;
-                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, FocusedRowHandle));
-                FocusedRowObjectChanged?.Invoke(this, new FocusedRowObjectChangedEventArgs(FocusedRowHandle, GetRow(FocusedRowHandle)));
+                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs { PrevFocusedRowHandle = previous, FocusedRowHandle = FocusedRowHandle });
+                FocusedRowObjectChanged?.Invoke(this, new FocusedRowObjectChangedEventArgs { RowHandle = FocusedRowHandle, Row = GetRow(FocusedRowHandle) });
                 GridControl?.Invalidate();
             }
         }
@@ -380,7 +373,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (find)
             {
-                var e = new RowFilterEventArgs(i);
+                var e = new RowFilterEventArgs { ListSourceRow = i };
                 CustomRowFilter?.Invoke(this, e);
                 if (e.Handled)
                 {
@@ -399,7 +392,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var property = TypeDescriptor.GetProperties(row)[column.FieldName];
             if (property == null)
             {
-                var e = new CustomColumnDataEventArgs(column, i, row, isGet, value);
+                var e = new CustomColumnDataEventArgs { Column = column, ListSourceRowIndex = i, Row = row, IsGetData = isGet, Value = value };
                 CustomUnboundColumnData?.Invoke(this, e);
                 return e.Value;
             }

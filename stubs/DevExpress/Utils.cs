@@ -14,9 +14,7 @@ namespace DevExpress.Utils
     public enum FormatType { None, Numeric, Custom }
     public enum HorzAlignment { Default, Near }
 
-    /// <summary>
-    /// How a value becomes text: with a FormatString, string.Format(Format, "{0:FormatString}", value).
-    /// </summary>
+    /// <summary>With a FormatString, the text is string.Format(Format, "{0:FormatString}", value).</summary>
     public class FormatInfo
     {
         public FormatType FormatType { get; set; }
@@ -73,12 +71,7 @@ namespace DevExpress.Utils
 
     public class FlyoutPanelButtonClickEventArgs : EventArgs
     {
-        public FlyoutPanelButtonClickEventArgs(object button)
-        {
-            Button = button;
-        }
-
-        public object Button { get; }
+        public object Button { get; internal set; }
     }
 
     public class FlyoutPanelButtonOptions
@@ -113,7 +106,7 @@ namespace DevExpress.Utils
                 foreach (var button in OptionsButtonPanel.Buttons)
                 {
                     var control = new Button { Text = button.Caption, AutoSize = true };
-                    control.Click += (sender, e) => ButtonClick?.Invoke(this, new FlyoutPanelButtonClickEventArgs(button));
+                    control.Click += (sender, e) => ButtonClick?.Invoke(this, new FlyoutPanelButtonClickEventArgs { Button = button });
                     bar.Controls.Add(control);
                 }
                 Controls.Add(bar);
@@ -127,10 +120,11 @@ namespace DevExpress.Utils
                 beakForm.Controls.Add(this);
             }
             Visible = true;
+            // Below the owner, or above it where the screen ends.
             var area = Screen.FromControl(OwnerControl).WorkingArea;
-            var location = OwnerControl.PointToScreen(new Point(0, OwnerControl.Height));
-            beakForm.Location = new Point(Math.Max(area.Left, Math.Min(location.X, area.Right - beakForm.Width)),
-                location.Y + beakForm.Height <= area.Bottom ? location.Y : location.Y - OwnerControl.Height - beakForm.Height);
+            var p = OwnerControl.PointToScreen(new Point(0, OwnerControl.Height));
+            beakForm.Location = new Point(Math.Min(p.X, area.Right - beakForm.Width),
+                p.Y + beakForm.Height > area.Bottom ? p.Y - OwnerControl.Height - beakForm.Height : p.Y);
             if (!beakForm.Visible)
             {
                 beakForm.Show(OwnerControl.FindForm());
@@ -188,10 +182,7 @@ namespace DevExpress.Utils.Drawing
 
     public class CachePaint
     {
-        /// <summary>
-        /// Draws text in the appearance's colours, with highlight (found at index in text) drawn in
-        /// foreColor over backColor. The flag is not used by the stand-in.
-        /// </summary>
+        /// <summary>Draws text with its part highlight, at index, in foreColor over backColor; flag is unused.</summary>
         public void DrawMultiColorString(GraphicsCache cache, Rectangle bounds, string text, string highlight,
             AppearanceObject appearance, Color foreColor, Color backColor, bool flag, int index)
         {
