@@ -67,7 +67,8 @@ namespace DevExpress.XtraEditors
 
     /// <summary>
     /// A drop-down list. EditValue outlives changes of Items: after each change the item equal to
-    /// it is selected again, without raising SelectedValueChanged.
+    /// it is selected again, without raising SelectedValueChanged. An item not in the list is not
+    /// selected.
     /// </summary>
     public class ComboBoxEdit : ComboBox
     {
@@ -92,6 +93,18 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        public new object SelectedItem
+        {
+            get => base.SelectedItem;
+            set
+            {
+                if (value != null && Items.Contains(value))
+                {
+                    base.SelectedItem = value;
+                }
+            }
+        }
+
         internal void ChangeItems(Action change)
         {
             changingItems = true;
@@ -112,12 +125,12 @@ namespace DevExpress.XtraEditors
             Properties.Appearance.ApplyTo(this);
         }
 
-        protected override void OnSelectedIndexChanged(EventArgs e)
+        protected override void OnSelectedValueChanged(EventArgs e)
         {
             if (!changingItems)
             {
                 editValue = SelectedItem;
-                base.OnSelectedIndexChanged(e);
+                base.OnSelectedValueChanged(e);
             }
         }
     }

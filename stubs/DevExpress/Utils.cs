@@ -113,8 +113,9 @@ namespace DevExpress.Utils
                 beakForm = new Form
                 {
                     FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual,
-                    ClientSize = Size, Padding = new Padding(1), BackColor = SystemColors.ControlDark
+                    ClientSize = Size, Padding = new Padding(1)
                 };
+                beakForm.Paint += (sender, e) => ControlPaint.DrawBorder(e.Graphics, beakForm.ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
                 beakForm.Deactivate += (sender, e) => HideBeakForm();
                 Dock = DockStyle.Fill;
                 beakForm.Controls.Add(this);
