@@ -136,9 +136,8 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>
-    /// Shows the text from CustomDisplayText, or NullValuePrompt when it is empty. A click opens a
-    /// popup form (reused between openings) with a find box, a close button and, in Controls[2], a
-    /// LayoutControl holding Properties.View's grid over Properties.DataSource.
+    /// Shows CustomDisplayText's text, or NullValuePrompt if empty. A click opens a popup form, reused,
+    /// with a find box, a close button and in Controls[2] a LayoutControl holding the View's grid.
     /// </summary>
     public class SearchLookUpEdit : Control, IPopupControl
     {

@@ -136,10 +136,6 @@ namespace DevExpress.XtraGrid
 
 namespace DevExpress.XtraGrid.Columns
 {
-    /// <summary>
-    /// Shows the row property named FieldName, or, when the row has none, the value given by the
-    /// view's CustomUnboundColumnData.
-    /// </summary>
     public class GridColumn
     {
         public string Caption { get; set; } = "";

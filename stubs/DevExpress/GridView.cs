@@ -45,9 +45,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             public int Level;
             public int ListIndex;
             public int Count;
-            /// <summary>The group column, null on a data row.</summary>
+            /// <summary>Null on a data row.</summary>
             public GridColumn Column;
-            /// <summary>A group row's values joined; a data row's object.</summary>
+            /// <summary>A group row's values, joined; a data row's object.</summary>
             public object Key;
 
             public bool IsGroup => Column != null;
@@ -134,8 +134,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>A dialog to pick a column and type a value; OK filters on column = value, an empty value clears.</summary>
         public void ShowFilterEditor(GridColumn column)
         {
-            using (var form = new Form { Text = "Filter Editor", FormBorderStyle = FormBorderStyle.FixedDialog, MinimizeBox = false,
-                MaximizeBox = false, StartPosition = FormStartPosition.CenterParent, ClientSize = new Size(300, 104) })
+            using (var form = new Form { Text = "Filter Editor", FormBorderStyle = FormBorderStyle.FixedDialog,
+                StartPosition = FormStartPosition.CenterParent, ClientSize = new Size(300, 104) })
             {
                 var fields = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Bounds = new Rectangle(10, 10, 280, 21) };
                 fields.Items.AddRange(Columns.Where(c => c.UnboundType != UnboundColumnType.Boolean).ToArray<object>());
@@ -143,7 +143,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 var value = new TextBox { Bounds = new Rectangle(10, 40, 280, 20) };
                 var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Bounds = new Rectangle(134, 72, 75, 23) };
                 var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Bounds = new Rectangle(215, 72, 75, 23) };
-                form.Controls.AddRange(new Control[] { fields, value, ok, cancel });
+                form.Controls.AddRange(new Control[] { value, fields, ok, cancel });
                 form.AcceptButton = ok;
                 form.CancelButton = cancel;
                 if (form.ShowDialog(GridControl?.FindForm()) == DialogResult.OK)
@@ -154,9 +154,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>
-        /// Reads the DataSource again, then filters, sorts and groups it. With find text, the
-        /// criteria are the active criteria and a find term in a GroupOperator, as SubstituteFilter
-        /// leaves them; CustomRowFilter may decide a row before they do.
+        /// Reads the DataSource again, then filters, sorts and groups it. With find text, the criteria
+        /// (active criteria and find term) are as SubstituteFilter leaves them, after CustomRowFilter.
         /// </summary>
         internal void Rebuild()
         {

@@ -166,11 +166,10 @@ namespace DevExpress.Utils.Drawing
         public GraphicsCache(Graphics graphics)
         {
             Graphics = graphics;
-            Paint = new CachePaint();
         }
 
         public Graphics Graphics { get; }
-        public CachePaint Paint { get; }
+        public CachePaint Paint { get; } = new CachePaint();
 
         internal void DrawString(string text, Font font, Color color, Rectangle bounds)
         {
