@@ -141,6 +141,8 @@ namespace DevExpress.XtraEditors
     /// </summary>
     public class SearchLookUpEdit : Control, IPopupControl
     {
+        private PopupForm popup;
+
         public SearchLookUpEdit()
         {
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
@@ -148,7 +150,7 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemSearchLookUpEdit Properties { get; } = new RepositoryItemSearchLookUpEdit();
         public object EditValue { get; set; }
-        public Form PopupWindow { get; private set; }
+        public Form PopupWindow => popup;
 
         public event EventHandler Popup;
         public event CustomDisplayTextEventHandler CustomDisplayText;
@@ -156,7 +158,7 @@ namespace DevExpress.XtraEditors
         public void ShowPopup()
         {
             var view = Properties.View;
-            if (PopupWindow == null)
+            if (popup == null)
             {
                 var layout = new LayoutControl { Dock = DockStyle.Fill };
                 layout.Controls.Add(new GridControl { Dock = DockStyle.Fill, MainView = view });
@@ -166,27 +168,18 @@ namespace DevExpress.XtraEditors
                 find.TextChanged += (sender, e) => view.ApplyFindFilter(find.Text);
                 var close = new Button { Text = "X", Bounds = new Rectangle(Width - 28, 3, 24, find.Height + 2), Anchor = AnchorStyles.Top | AnchorStyles.Right };
                 close.Click += (sender, e) => ClosePopup();
-                PopupWindow = new Form
-                {
-                    FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual,
-                    Size = new Size(Width, 300), Padding = new Padding(1, find.Height + 8, 1, 1)
-                };
-                PopupWindow.Paint += (sender, e) => ControlPaint.DrawBorder(e.Graphics, PopupWindow.ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
-                PopupWindow.Controls.AddRange(new Control[] { find, close, client });
+                popup = new PopupForm { Size = new Size(Width, 300), Padding = new Padding(1, find.Height + 8, 1, 1) };
+                popup.Controls.AddRange(new Control[] { find, close, client });
             }
             view.FindStartsWith = Properties.PopupFilterMode == PopupFilterMode.StartsWith;
             view.GridControl.DataSource = Properties.DataSource;
-            PopupWindow.Location = PointToScreen(new Point(0, Height));
-            if (!PopupWindow.Visible)
-            {
-                PopupWindow.Show(FindForm());
-            }
+            popup.ShowAt(PointToScreen(new Point(0, Height)), this);
             Popup?.Invoke(this, EventArgs.Empty);
         }
 
         public void ClosePopup()
         {
-            PopupWindow?.Hide();
+            popup?.Hide();
         }
 
         protected override void OnHandleCreated(EventArgs e)
@@ -198,7 +191,7 @@ namespace DevExpress.XtraEditors
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            if (PopupWindow?.Visible == true)
+            if (popup?.Visible == true)
             {
                 ClosePopup();
             }

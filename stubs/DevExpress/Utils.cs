@@ -86,7 +86,7 @@ namespace DevExpress.Utils
     /// </summary>
     public class FlyoutPanel : Panel
     {
-        private Form beakForm;
+        private PopupForm beakForm;
 
         public FlyoutPanel()
         {
@@ -110,12 +110,7 @@ namespace DevExpress.Utils
                     bar.Controls.Add(control);
                 }
                 Controls.Add(bar);
-                beakForm = new Form
-                {
-                    FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual,
-                    ClientSize = Size, Padding = new Padding(1)
-                };
-                beakForm.Paint += (sender, e) => ControlPaint.DrawBorder(e.Graphics, beakForm.ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
+                beakForm = new PopupForm { ClientSize = Size, Padding = new Padding(1) };
                 beakForm.Deactivate += (sender, e) => HideBeakForm();
                 Dock = DockStyle.Fill;
                 beakForm.Controls.Add(this);
@@ -124,18 +119,38 @@ namespace DevExpress.Utils
             // Below the owner, or above it where the screen ends.
             var area = Screen.FromControl(OwnerControl).WorkingArea;
             var p = OwnerControl.PointToScreen(new Point(0, OwnerControl.Height));
-            beakForm.Location = new Point(Math.Min(p.X, area.Right - beakForm.Width),
-                p.Y + beakForm.Height > area.Bottom ? p.Y - OwnerControl.Height - beakForm.Height : p.Y);
-            if (!beakForm.Visible)
-            {
-                beakForm.Show(OwnerControl.FindForm());
-            }
+            beakForm.ShowAt(new Point(Math.Min(p.X, area.Right - beakForm.Width),
+                p.Y + beakForm.Height > area.Bottom ? p.Y - OwnerControl.Height - beakForm.Height : p.Y), OwnerControl);
         }
 
         public void HideBeakForm()
         {
             beakForm?.Hide();
         }
+    }
+
+    /// <summary>A borderless form with a thin border line, for popups.</summary>
+    internal class PopupForm : Form
+    {
+        public PopupForm()
+        {
+            FormBorderStyle = FormBorderStyle.None;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.Manual;
+        }
+
+        /// <summary>Moves the form, and shows it if hidden, owned by the owner's form.</summary>
+        public void ShowAt(Point location, Control owner)
+        {
+            Location = location;
+            if (!Visible)
+            {
+                Show(owner.FindForm());
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e) =>
+            ControlPaint.DrawBorder(e.Graphics, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
     }
 }
 
