@@ -31,8 +31,14 @@ namespace DevExpress.XtraEditors
         public new BorderStyles BorderStyle { get; set; }
     }
 
+    /// <summary>Sizes itself to its text unless AutoSizeMode is None.</summary>
     public class LabelControl : Label
     {
+        public LabelControl()
+        {
+            AutoSize = true;
+        }
+
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public new BorderStyles BorderStyle { get; set; }
 
