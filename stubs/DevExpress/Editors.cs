@@ -31,8 +31,14 @@ namespace DevExpress.XtraEditors
         public new BorderStyles BorderStyle { get; set; }
     }
 
+    /// <summary>Sizes itself to its text unless AutoSizeMode is None.</summary>
     public class LabelControl : Label
     {
+        public LabelControl()
+        {
+            AutoSize = true;
+        }
+
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public new BorderStyles BorderStyle { get; set; }
 
@@ -67,7 +73,8 @@ namespace DevExpress.XtraEditors
 
     /// <summary>
     /// A drop-down list. EditValue outlives changes of Items: after each change the item equal to
-    /// it is selected again, without raising SelectedValueChanged.
+    /// it is selected again, without raising SelectedValueChanged. An item not in the list is not
+    /// selected.
     /// </summary>
     public class ComboBoxEdit : ComboBox
     {
@@ -92,6 +99,18 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        public new object SelectedItem
+        {
+            get => base.SelectedItem;
+            set
+            {
+                if (value != null && Items.Contains(value))
+                {
+                    base.SelectedItem = value;
+                }
+            }
+        }
+
         internal void ChangeItems(Action change)
         {
             changingItems = true;
@@ -112,23 +131,24 @@ namespace DevExpress.XtraEditors
             Properties.Appearance.ApplyTo(this);
         }
 
-        protected override void OnSelectedIndexChanged(EventArgs e)
+        protected override void OnSelectedValueChanged(EventArgs e)
         {
             if (!changingItems)
             {
                 editValue = SelectedItem;
-                base.OnSelectedIndexChanged(e);
+                base.OnSelectedValueChanged(e);
             }
         }
     }
 
     /// <summary>
-    /// Shows the text from CustomDisplayText, or NullValuePrompt when it is empty. A click opens a
-    /// popup form (reused between openings) with a find box, a close button and, in Controls[2], a
-    /// LayoutControl holding Properties.View's grid over Properties.DataSource.
+    /// Shows CustomDisplayText's text, or NullValuePrompt if empty. A click opens a popup form, reused,
+    /// with a find box, a close button and in Controls[2] a LayoutControl holding the View's grid.
     /// </summary>
     public class SearchLookUpEdit : Control, IPopupControl
     {
+        private PopupForm popup;
+
         public SearchLookUpEdit()
         {
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
@@ -136,7 +156,7 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemSearchLookUpEdit Properties { get; } = new RepositoryItemSearchLookUpEdit();
         public object EditValue { get; set; }
-        public Form PopupWindow { get; private set; }
+        public Form PopupWindow => popup;
 
         public event EventHandler Popup;
         public event CustomDisplayTextEventHandler CustomDisplayText;
@@ -144,7 +164,7 @@ namespace DevExpress.XtraEditors
         public void ShowPopup()
         {
             var view = Properties.View;
-            if (PopupWindow == null)
+            if (popup == null)
             {
                 var layout = new LayoutControl { Dock = DockStyle.Fill };
                 layout.Controls.Add(new GridControl { Dock = DockStyle.Fill, MainView = view });
@@ -154,27 +174,18 @@ namespace DevExpress.XtraEditors
                 find.TextChanged += (sender, e) => view.ApplyFindFilter(find.Text);
                 var close = new Button { Text = "X", Bounds = new Rectangle(Width - 28, 3, 24, find.Height + 2), Anchor = AnchorStyles.Top | AnchorStyles.Right };
                 close.Click += (sender, e) => ClosePopup();
-                PopupWindow = new Form
-                {
-                    FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual,
-                    Size = new Size(Width, 300), Padding = new Padding(1, find.Height + 8, 1, 1)
-                };
-                PopupWindow.Paint += (sender, e) => ControlPaint.DrawBorder(e.Graphics, PopupWindow.ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
-                PopupWindow.Controls.AddRange(new Control[] { find, close, client });
+                popup = new PopupForm { Size = new Size(Width, 300), Padding = new Padding(1, find.Height + 8, 1, 1) };
+                popup.Controls.AddRange(new Control[] { find, close, client });
             }
             view.FindStartsWith = Properties.PopupFilterMode == PopupFilterMode.StartsWith;
             view.GridControl.DataSource = Properties.DataSource;
-            PopupWindow.Location = PointToScreen(new Point(0, Height));
-            if (!PopupWindow.Visible)
-            {
-                PopupWindow.Show(FindForm());
-            }
+            popup.ShowAt(PointToScreen(new Point(0, Height)), this);
             Popup?.Invoke(this, EventArgs.Empty);
         }
 
         public void ClosePopup()
         {
-            PopupWindow?.Hide();
+            popup?.Hide();
         }
 
         protected override void OnHandleCreated(EventArgs e)
@@ -186,7 +197,7 @@ namespace DevExpress.XtraEditors
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            if (PopupWindow?.Visible == true)
+            if (popup?.Visible == true)
             {
                 ClosePopup();
             }
@@ -198,7 +209,7 @@ namespace DevExpress.XtraEditors
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            var args = new CustomDisplayTextEventArgs(EditValue, Convert.ToString(EditValue));
+            var args = new CustomDisplayTextEventArgs { Value = EditValue, DisplayText = Convert.ToString(EditValue) };
             CustomDisplayText?.Invoke(this, args);
             var prompt = string.IsNullOrEmpty(args.DisplayText);
             e.Graphics.Clear(SystemColors.Window);
@@ -231,13 +242,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class CustomDisplayTextEventArgs : EventArgs
     {
-        public CustomDisplayTextEventArgs(object value, string displayText)
-        {
-            Value = value;
-            DisplayText = displayText;
-        }
-
-        public object Value { get; }
+        public object Value { get; internal set; }
         public string DisplayText { get; set; }
     }
 }
@@ -328,7 +333,7 @@ namespace DevExpress.XtraEditors.ButtonPanel
 
 namespace DevExpress.XtraLayout
 {
-    /// <summary>Items added below the first control (docked Fill), each one button row tall.</summary>
+    /// <summary>Each added control goes below the first (docked Fill), one button row tall; the text is not shown.</summary>
     public class LayoutControl : Control
     {
         public LayoutItemCollection Items { get; } = new LayoutItemCollection();
@@ -338,17 +343,14 @@ namespace DevExpress.XtraLayout
             control.Dock = DockStyle.Bottom;
             control.Height = Font.Height + 16;
             Controls.Add(control);
-            var item = new LayoutControlItem { Text = text, Control = control };
-            Items.Add(item);
-            return item;
+            Items.Add(new LayoutControlItem());
+            return Items[Items.Count - 1];
         }
     }
 
     public class LayoutControlItem
     {
         public string Name { get; set; }
-        public string Text { get; set; }
-        public Control Control { get; set; }
     }
 
     public class LayoutItemCollection : List<LayoutControlItem>
@@ -366,12 +368,7 @@ namespace DevExpress.XtraBars
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarButtonItem item)
-        {
-            Item = item;
-        }
-
-        public BarButtonItem Item { get; }
+        public BarButtonItem Item { get; internal set; }
     }
 
     public class BarButtonItem : Component
@@ -382,13 +379,12 @@ namespace DevExpress.XtraBars
 
         public event ItemClickEventHandler ItemClick;
 
-        public void PerformClick() => ItemClick?.Invoke(this, new ItemClickEventArgs(this));
+        public void PerformClick() => ItemClick?.Invoke(this, new ItemClickEventArgs { Item = this });
     }
 }
 
 namespace DevExpress.XtraSplashScreen
 {
-    /// <summary>A borderless form centred on the screen.</summary>
     public class SplashScreen : Form
     {
         public SplashScreen()
@@ -401,7 +397,6 @@ namespace DevExpress.XtraSplashScreen
 
 namespace DevExpress.XtraWaitForm
 {
-    /// <summary>A marquee progress bar.</summary>
     public class ProgressPanel : ProgressBar
     {
         public ProgressPanel()

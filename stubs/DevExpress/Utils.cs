@@ -14,9 +14,7 @@ namespace DevExpress.Utils
     public enum FormatType { None, Numeric, Custom }
     public enum HorzAlignment { Default, Near }
 
-    /// <summary>
-    /// How a value becomes text: with a FormatString, string.Format(Format, "{0:FormatString}", value).
-    /// </summary>
+    /// <summary>With a FormatString, the text is string.Format(Format, "{0:FormatString}", value).</summary>
     public class FormatInfo
     {
         public FormatType FormatType { get; set; }
@@ -73,12 +71,7 @@ namespace DevExpress.Utils
 
     public class FlyoutPanelButtonClickEventArgs : EventArgs
     {
-        public FlyoutPanelButtonClickEventArgs(object button)
-        {
-            Button = button;
-        }
-
-        public object Button { get; }
+        public object Button { get; internal set; }
     }
 
     public class FlyoutPanelButtonOptions
@@ -93,7 +86,7 @@ namespace DevExpress.Utils
     /// </summary>
     public class FlyoutPanel : Panel
     {
-        private Form beakForm;
+        private PopupForm beakForm;
 
         public FlyoutPanel()
         {
@@ -113,34 +106,51 @@ namespace DevExpress.Utils
                 foreach (var button in OptionsButtonPanel.Buttons)
                 {
                     var control = new Button { Text = button.Caption, AutoSize = true };
-                    control.Click += (sender, e) => ButtonClick?.Invoke(this, new FlyoutPanelButtonClickEventArgs(button));
+                    control.Click += (sender, e) => ButtonClick?.Invoke(this, new FlyoutPanelButtonClickEventArgs { Button = button });
                     bar.Controls.Add(control);
                 }
                 Controls.Add(bar);
-                beakForm = new Form
-                {
-                    FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual,
-                    ClientSize = Size, Padding = new Padding(1), BackColor = SystemColors.ControlDark
-                };
+                beakForm = new PopupForm { ClientSize = Size, Padding = new Padding(1) };
                 beakForm.Deactivate += (sender, e) => HideBeakForm();
                 Dock = DockStyle.Fill;
                 beakForm.Controls.Add(this);
             }
             Visible = true;
+            // Below the owner, or above it where the screen ends.
             var area = Screen.FromControl(OwnerControl).WorkingArea;
-            var location = OwnerControl.PointToScreen(new Point(0, OwnerControl.Height));
-            beakForm.Location = new Point(Math.Max(area.Left, Math.Min(location.X, area.Right - beakForm.Width)),
-                location.Y + beakForm.Height <= area.Bottom ? location.Y : location.Y - OwnerControl.Height - beakForm.Height);
-            if (!beakForm.Visible)
-            {
-                beakForm.Show(OwnerControl.FindForm());
-            }
+            var p = OwnerControl.PointToScreen(new Point(0, OwnerControl.Height));
+            beakForm.ShowAt(new Point(Math.Min(p.X, area.Right - beakForm.Width),
+                p.Y + beakForm.Height > area.Bottom ? p.Y - OwnerControl.Height - beakForm.Height : p.Y), OwnerControl);
         }
 
         public void HideBeakForm()
         {
             beakForm?.Hide();
         }
+    }
+
+    /// <summary>A borderless form with a thin border line, for popups.</summary>
+    internal class PopupForm : Form
+    {
+        public PopupForm()
+        {
+            FormBorderStyle = FormBorderStyle.None;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.Manual;
+        }
+
+        /// <summary>Moves the form, and shows it if hidden, owned by the owner's form.</summary>
+        public void ShowAt(Point location, Control owner)
+        {
+            Location = location;
+            if (!Visible)
+            {
+                Show(owner.FindForm());
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e) =>
+            ControlPaint.DrawBorder(e.Graphics, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
     }
 }
 
@@ -171,11 +181,10 @@ namespace DevExpress.Utils.Drawing
         public GraphicsCache(Graphics graphics)
         {
             Graphics = graphics;
-            Paint = new CachePaint();
         }
 
         public Graphics Graphics { get; }
-        public CachePaint Paint { get; }
+        public CachePaint Paint { get; } = new CachePaint();
 
         internal void DrawString(string text, Font font, Color color, Rectangle bounds)
         {
@@ -188,10 +197,7 @@ namespace DevExpress.Utils.Drawing
 
     public class CachePaint
     {
-        /// <summary>
-        /// Draws text in the appearance's colours, with highlight (found at index in text) drawn in
-        /// foreColor over backColor. The flag is not used by the stand-in.
-        /// </summary>
+        /// <summary>Draws text with its part highlight, at index, in foreColor over backColor; flag is unused.</summary>
         public void DrawMultiColorString(GraphicsCache cache, Rectangle bounds, string text, string highlight,
             AppearanceObject appearance, Color foreColor, Color backColor, bool flag, int index)
         {
