@@ -11,11 +11,12 @@ namespace CydaVik.Tests
 {
     public class FlatDataSetGridTests
     {
-        private readonly FlatDataSetGrid grid = new FlatDataSetGrid();
-        private readonly GridView view;
+        private FlatDataSetGrid grid;
+        private GridView view;
 
         public FlatDataSetGridTests()
         {
+            Ui.Run(() => grid = new FlatDataSetGrid());
             view = (GridView)grid.Controls.OfType<GridControl>().Single().MainView;
             grid.UpdateDataSource(new[]
             {

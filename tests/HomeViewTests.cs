@@ -8,6 +8,7 @@ using CydaVik.Models;
 using CydaVik.Views;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
 
 namespace CydaVik.Tests
@@ -58,6 +59,37 @@ namespace CydaVik.Tests
         }
 
         [Fact]
+        public void ChooseControlProcessors_RestoresLoadsClearsChecksAndSaves()
+        {
+            Ui.Run(() =>
+            {
+                var selectControlProcessors = fixture.View.SelectControlProcessors;
+                var lookUp = fixture.Find<SearchLookUpEdit>("searchLookUpEdit");
+                Func<string[]> selected = () => selectControlProcessors.GetSelectedControlProcessors().Select(cp => cp.Name).ToArray();
+                Assert.Equal(new[] { "CP6002", "CP6004" }, selected());
+                Assert.Equal(77 + 165, fixture.Rows.Count);
+
+                lookUp.ShowPopup();
+                var buttons = Ui.All(lookUp.PopupWindow).OfType<SimpleButton>().ToDictionary(b => b.Text);
+                buttons["Clear"].PerformClick();
+                Assert.Equal(new[] { "CP6001", "CP6002", "CP6003", "CP6004", "CP6005" }, selected());
+                var view = (GridView)lookUp.Properties.View;
+                view.SetRowCellValue(2, view.Columns[0], true);
+                view.SetRowCellValue(0, view.Columns[0], true);
+                buttons["Save"].PerformClick();
+                // The closing message saves the text last drawn, so the lookup is given time to draw.
+                Ui.WaitFor(() =>
+                {
+                    EventAggregator.Instance.Publish(new ApplicationClosingMessage());
+                    return Properties.Settings.Default.SelectedControlProcessors == "CP6001, CP6003";
+                });
+
+                fixture.Find<SimpleButton>("refreshButton").PerformClick();
+                Ui.WaitFor(() => fixture.Rows.Count == 11 + 11);
+            });
+        }
+
+        [Fact]
         public void OpenInFoxView_StartsPrefWithTheDisplayManagerAndTheChosenRow()
         {
             var row = new FlatDataSet { CompoundName = "REACTOR", BlockName = "TIC201", BlockTypeName = "PID" };
@@ -72,6 +104,7 @@ namespace CydaVik.Tests
                 var openButton = fixture.Find<SimpleButton>("openFoxViewButton");
                 Ui.WaitFor(() => fixture.View.SelectDisplayManager.GetSelectedDisplayManager() == "DM02");
                 EventAggregator.Instance.Publish(new SelectionChangedMessage(row));
+                Ui.WaitFor(() => openButton.Enabled);
 
                 openButton.PerformClick();
                 Ui.WaitFor(() => error != null);

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -59,16 +62,19 @@ namespace CydaVik.Tests
         /// <summary>
         /// On the UI thread: runs its messages until the condition holds.
         /// </summary>
-        public static void WaitFor(Func<bool> condition)
+        public static void WaitFor(Func<bool> condition, [CallerLineNumber] int line = 0)
         {
             var watch = Stopwatch.StartNew();
             while (!condition())
             {
-                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(20), "Timed out.");
+                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(20), "Timed out waiting at line " + line);
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
             }
         }
+
+        public static IEnumerable<Control> All(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(All(child)));
 
         public static Form Show(Control control)
         {

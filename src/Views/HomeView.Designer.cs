@@ -51,8 +51,8 @@ namespace CydaVik.Views
             // 
             // selectControlProcessors
             // 
+            this.selectControlProcessors.MinimumSize = new System.Drawing.Size(220, 26);
             this.selectControlProcessors.Name = "selectControlProcessors";
-            this.selectControlProcessors.Size = new System.Drawing.Size(220, 26);
             // 
             // selectDisplayManager
             // 
