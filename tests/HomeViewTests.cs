@@ -99,6 +99,13 @@ namespace CydaVik.Tests
             string error = null;
             Action<ErrorMessage> onError = e => error = e.Message;
             EventAggregator.Instance.Subscribe(onError);
+            // A request while the worker is busy is ignored, so it is given time to finish.
+            void LetTheWorkerFinish()
+            {
+                var until = DateTime.Now.AddSeconds(0.5);
+                Ui.WaitFor(() => DateTime.Now > until);
+            }
+
             Ui.Run(() =>
             {
                 var openButton = fixture.Find<SimpleButton>("openFoxViewButton");
@@ -110,18 +117,18 @@ namespace CydaVik.Tests
                 Ui.WaitFor(() => error != null);
                 Assert.Equal("Missing environment variable FOXSYS32.", error);
 
-                // A click while the worker is busy is ignored, so it is given time to finish.
-                var busyUntil = DateTime.Now.AddSeconds(0.5);
-                Ui.WaitFor(() => DateTime.Now > busyUntil);
+                LetTheWorkerFinish();
                 Environment.SetEnvironmentVariable("FOXSYS32", folder);
                 openButton.PerformClick();
                 Ui.WaitFor(() => File.Exists(log) && File.ReadAllLines(log).Length == 1);
+                LetTheWorkerFinish();
                 EventAggregator.Instance.Publish(new OpenCompoundInFoxViewMessage(row));
                 Ui.WaitFor(() => File.ReadAllLines(log).Length == 2);
                 Assert.Equal(new[] { "-DM02 dmcmd stddisp REACTOR:TIC201 PID", "-DM02 dmcmd stddisp REACTOR CMP" }, File.ReadAllLines(log));
 
                 error = null;
                 row.BlockName = "TIC\"201";
+                LetTheWorkerFinish();
                 EventAggregator.Instance.Publish(new OpenBlockInFoxViewMessage(row));
                 Ui.WaitFor(() => error != null);
                 Assert.Equal("Invalid compound or block name.", error);
