@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using CydaVik.Events;
 using CydaVik.Models;
@@ -43,9 +44,13 @@ namespace CydaVik.Tests
 
         public T Find<T>(string name) where T : Control => (T)View.Controls.Find(name, true).Single();
 
+        /// <summary>
+        /// Closes the main form; the handlers of the closed program go with it.
+        /// </summary>
         public void Dispose()
         {
             Ui.Run(View.Close);
+            EventAggregator.Instance.Unsubscribe();
         }
     }
 
@@ -86,6 +91,43 @@ namespace CydaVik.Tests
 
                 fixture.Find<SimpleButton>("refreshButton").PerformClick();
                 Ui.WaitFor(() => fixture.Rows.Count == 11 + 11);
+            });
+        }
+
+        [Fact]
+        public void ErrorList_CollectsErrorsBehindTheButton_CopiesAndClears()
+        {
+            Ui.Run(() =>
+            {
+                var errorButton = fixture.Find<SimpleButton>("errorButton");
+                var errors = ExceptionHandler.Instance.ErrorMessages;
+                var expected = new[] { "Thrown on the UI thread.", "Published by a worker." };
+                // A control that throws while it paints, which the message loop dispatches.
+                var failing = new Panel { Dock = DockStyle.Bottom };
+                failing.Paint += (sender, e) =>
+                {
+                    fixture.View.Controls.Remove(failing);
+                    throw new InvalidOperationException(expected[0]);
+                };
+                fixture.View.Controls.Add(failing);
+                failing.BringToFront();
+                Task.Run(() => EventAggregator.Instance.Publish(new ErrorMessage(expected[1])));
+                Ui.WaitFor(() =>
+                {
+                    lock (errors)
+                    {
+                        return errorButton.Visible && expected.All(text => errors.Any(m => m.Message == text));
+                    }
+                });
+
+                errorButton.PerformClick();
+                var buttons = Ui.All(fixture.View.ErrorFlyoutPanel).OfType<Button>().ToDictionary(b => b.Text);
+                buttons["Copy"].PerformClick();
+                var copied = Clipboard.GetText();
+                Assert.All(expected, text => Assert.Contains("\t" + text, copied));
+                buttons["Clear"].PerformClick();
+                Ui.WaitFor(() => !errorButton.Visible);
+                Assert.Empty(errors);
             });
         }
 

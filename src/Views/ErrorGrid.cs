@@ -29,8 +29,11 @@ namespace CydaVik.Views
 
         public void Copy()
         {
-            Clipboard.SetText(string.Join(Environment.NewLine,
-                ExceptionHandler.Instance.ErrorMessages.Select(e => $"{e.CreatedOn}\t{e.Message}")));
+            lock (ExceptionHandler.Instance.ErrorMessages)
+            {
+                Clipboard.SetText(string.Join(Environment.NewLine,
+                    ExceptionHandler.Instance.ErrorMessages.Select(e => $"{e.CreatedOn}\t{e.Message}")));
+            }
         }
 
         /// <summary>
