@@ -209,7 +209,7 @@ namespace DevExpress.XtraEditors
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            var args = new CustomDisplayTextEventArgs { Value = EditValue, DisplayText = Convert.ToString(EditValue) };
+            var args = new CustomDisplayTextEventArgs { DisplayText = Convert.ToString(EditValue) };
             CustomDisplayText?.Invoke(this, args);
             var prompt = string.IsNullOrEmpty(args.DisplayText);
             e.Graphics.Clear(SystemColors.Window);
@@ -242,7 +242,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class CustomDisplayTextEventArgs : EventArgs
     {
-        public object Value { get; internal set; }
         public string DisplayText { get; set; }
     }
 }
@@ -366,10 +365,7 @@ namespace DevExpress.XtraBars
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
-    public class ItemClickEventArgs : EventArgs
-    {
-        public BarButtonItem Item { get; internal set; }
-    }
+    public class ItemClickEventArgs : EventArgs { }
 
     public class BarButtonItem : Component
     {
@@ -378,8 +374,6 @@ namespace DevExpress.XtraBars
         public BarItemVisibility Visibility { get; set; }
 
         public event ItemClickEventHandler ItemClick;
-
-        public void PerformClick() => ItemClick?.Invoke(this, new ItemClickEventArgs { Item = this });
     }
 }
 

@@ -202,8 +202,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public GraphicsCache Cache { get; internal set; }
         public Rectangle Bounds { get; internal set; }
         public AppearanceObject Appearance { get; internal set; }
-        public int RowHandle { get; internal set; }
-        public GridColumn Column { get; internal set; }
         public object CellValue { get; internal set; }
         public string DisplayText { get; internal set; }
         /// <summary>True when the handler has painted the cell.</summary>
@@ -212,13 +210,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public int PrevFocusedRowHandle { get; internal set; }
         public int FocusedRowHandle { get; internal set; }
     }
 
     public class FocusedRowObjectChangedEventArgs : EventArgs
     {
-        public int RowHandle { get; internal set; }
         /// <summary>Null on a group row.</summary>
         public object Row { get; internal set; }
     }
@@ -234,10 +230,8 @@ namespace DevExpress.XtraGrid.Views.Base
     public class CustomColumnDataEventArgs : EventArgs
     {
         public GridColumn Column { get; internal set; }
-        public int ListSourceRowIndex { get; internal set; }
         public object Row { get; internal set; }
         public bool IsGetData { get; internal set; }
-        public bool IsSetData => !IsGetData;
         public object Value { get; set; }
     }
 }

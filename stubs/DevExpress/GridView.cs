@@ -295,8 +295,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var appearance = new Utils.AppearanceObject { Font = GridControl.Font, ForeColor = SystemColors.WindowText, BackColor = back };
             var e = new RowCellCustomDrawEventArgs
             {
-                Cache = cache, Bounds = bounds, Appearance = appearance, RowHandle = node.Handle, Column = column,
-                CellValue = value, DisplayText = column.DisplayFormat.GetDisplayText(value)
+                Cache = cache, Bounds = bounds, Appearance = appearance, CellValue = value, DisplayText = column.DisplayFormat.GetDisplayText(value)
             };
             CustomDrawCell?.Invoke(this, e);
             if (e.Handled)
@@ -360,10 +359,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (node != focused)
             {
-                var previous = FocusedRowHandle;
                 focused = node;
-                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs { PrevFocusedRowHandle = previous, FocusedRowHandle = FocusedRowHandle });
-                FocusedRowObjectChanged?.Invoke(this, new FocusedRowObjectChangedEventArgs { RowHandle = FocusedRowHandle, Row = GetRow(FocusedRowHandle) });
+                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs { FocusedRowHandle = FocusedRowHandle });
+                FocusedRowObjectChanged?.Invoke(this, new FocusedRowObjectChangedEventArgs { Row = GetRow(FocusedRowHandle) });
                 GridControl?.Invalidate();
             }
         }
@@ -391,7 +389,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var property = TypeDescriptor.GetProperties(row)[column.FieldName];
             if (property == null)
             {
-                var e = new CustomColumnDataEventArgs { Column = column, ListSourceRowIndex = i, Row = row, IsGetData = isGet, Value = value };
+                var e = new CustomColumnDataEventArgs { Column = column, Row = row, IsGetData = isGet, Value = value };
                 CustomUnboundColumnData?.Invoke(this, e);
                 return e.Value;
             }
