@@ -16,7 +16,7 @@ namespace CydaVik.Tests
     /// </summary>
     public static class Ui
     {
-        private static readonly Control Thread = Start();
+        private static readonly Control Marshaler = Start();
 
         private static Control Start()
         {
@@ -42,7 +42,7 @@ namespace CydaVik.Tests
         public static void Run(Action body)
         {
             Exception error = null;
-            Thread.Invoke(new Action(() =>
+            Marshaler.Invoke(new Action(() =>
             {
                 try
                 {
@@ -69,7 +69,7 @@ namespace CydaVik.Tests
             {
                 Assert.True(watch.Elapsed < TimeSpan.FromSeconds(20), "Timed out waiting at line " + line);
                 Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
+                Thread.Sleep(10);
             }
         }
 
