@@ -95,6 +95,29 @@ namespace CydaVik.Tests
         }
 
         [Fact]
+        public void ToolBar_SearchesExpandsAndCollapsesTheGrid()
+        {
+            Ui.Run(() =>
+            {
+                var rows = fixture.Rows.Cast<FlatDataSet>().ToList();
+                var view = (GridView)fixture.Find<FlatDataSetGrid>("flatDataSetGrid").Controls.OfType<GridControl>().Single().MainView;
+                var search = rows[0].CompoundName + ":" + rows[0].BlockName;
+
+                fixture.Find<TextBox>("searchTextBox").Text = search;
+                var found = Enumerable.Range(0, view.DataRowCount).Select(h => ((FlatDataSet)view.GetRow(h)).CompoundBlock).ToList();
+                Assert.Contains(rows[0].CompoundBlock, found);
+                Assert.All(found, text => Assert.Contains(search.Replace(':', '|'), text));
+                fixture.Find<TextBox>("searchTextBox").Text = "";
+
+                fixture.Find<SimpleButton>("expandAllButton").PerformClick();
+                Assert.Equal(rows.Count + rows.Select(r => r.ControlProcessorName + "|" + r.CompoundName).Distinct().Count()
+                    + rows.Select(r => r.ControlProcessorName).Distinct().Count(), view.RowCount);
+                fixture.Find<SimpleButton>("collapseAllButton").PerformClick();
+                Assert.Equal(rows.Select(r => r.ControlProcessorName).Distinct().Count(), view.RowCount);
+            });
+        }
+
+        [Fact]
         public void ErrorList_CollectsErrorsBehindTheButton_CopiesAndClears()
         {
             Ui.Run(() =>

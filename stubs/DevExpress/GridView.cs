@@ -72,6 +72,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Set by the lookup popup: find text matches the start of a value.</summary>
         internal bool FindStartsWith { get; set; }
         public int DataRowCount => dataRows.Count;
+        /// <summary>The rows shown, group rows included, less those in collapsed groups.</summary>
+        public int RowCount => shown.Count;
         public int FocusedRowHandle => focused?.Handle ?? InvalidRowHandle;
 
         /// <summary>The filter editor's criteria; setting it filters again.</summary>
