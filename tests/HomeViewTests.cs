@@ -15,12 +15,13 @@ using Xunit;
 namespace CydaVik.Tests
 {
     /// <summary>
-    /// Starts the main form as the program does, on the AIM stand-in's
-    /// sample plant and the sample site files, with CP6002 and CP6004 saved as chosen.
+    /// Starts the main form as the program does, on the AIM stand-in's sample plant and the sample
+    /// site files, with CP6002 and CP6004 saved as chosen.
     /// </summary>
     public sealed class HomeViewFixture : IDisposable
     {
         public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+
         public HomeViewFixture()
         {
             Environment.SetEnvironmentVariable("AIMAPI_DATA", Path.Combine(Root, "stubs/aimapi/plant.txt"));
@@ -40,7 +41,9 @@ namespace CydaVik.Tests
 
         public HomeView View { get; private set; }
 
-        public IList Rows => (IList)Find<FlatDataSetGrid>("flatDataSetGrid").Controls.OfType<GridControl>().Single().DataSource;
+        public GridControl Grid => Find<FlatDataSetGrid>("flatDataSetGrid").Controls.OfType<GridControl>().Single();
+
+        public IList Rows => (IList)Grid.DataSource;
 
         public T Find<T>(string name) where T : Control => (T)View.Controls.Find(name, true).Single();
 
@@ -100,7 +103,7 @@ namespace CydaVik.Tests
             Ui.Run(() =>
             {
                 var rows = fixture.Rows.Cast<FlatDataSet>().ToList();
-                var view = (GridView)fixture.Find<FlatDataSetGrid>("flatDataSetGrid").Controls.OfType<GridControl>().Single().MainView;
+                var view = fixture.Grid.MainView;
                 var search = rows[0].CompoundName + ":" + rows[0].BlockName;
 
                 fixture.Find<TextBox>("searchTextBox").Text = search;
