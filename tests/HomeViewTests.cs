@@ -188,11 +188,13 @@ namespace CydaVik.Tests
                 LetTheWorkerFinish();
                 Environment.SetEnvironmentVariable("FOXSYS32", folder);
                 openButton.PerformClick();
+                // The display manager is the one chosen when the request was made.
+                fixture.Find<ComboBoxEdit>("comboBoxEdit").SelectedIndex = 3;
                 Ui.WaitFor(() => File.Exists(log) && File.ReadAllLines(log).Length == 1);
                 LetTheWorkerFinish();
                 EventAggregator.Instance.Publish(new OpenCompoundInFoxViewMessage(row));
                 Ui.WaitFor(() => File.ReadAllLines(log).Length == 2);
-                Assert.Equal(new[] { "-DM02 dmcmd stddisp REACTOR:TIC201 PID", "-DM02 dmcmd stddisp REACTOR CMP" }, File.ReadAllLines(log));
+                Assert.Equal(new[] { "-DM02 dmcmd stddisp REACTOR:TIC201 PID", "-DM03 dmcmd stddisp REACTOR CMP" }, File.ReadAllLines(log));
 
                 error = null;
                 row.BlockName = "TIC\"201";

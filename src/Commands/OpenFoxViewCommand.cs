@@ -62,7 +62,8 @@ namespace CydaVik.Commands
             worker.RunWorkerAsync(new
             {
                 openCompound = false,
-                selection = selectedRow
+                selection = selectedRow,
+                displayManager = view.SelectDisplayManager.GetSelectedDisplayManager()
             });
         }
 
@@ -74,7 +75,8 @@ namespace CydaVik.Commands
             worker.RunWorkerAsync(new
             {
                 openCompound = false,
-                selection = selectedRow
+                selection = selectedRow,
+                displayManager = view.SelectDisplayManager.GetSelectedDisplayManager()
             });
         }
 
@@ -85,7 +87,8 @@ namespace CydaVik.Commands
             worker.RunWorkerAsync(new
             {
                 openCompound = true,
-                selection = selectedRow
+                selection = selectedRow,
+                displayManager = view.SelectDisplayManager.GetSelectedDisplayManager()
             });
         }
 
@@ -101,8 +104,8 @@ namespace CydaVik.Commands
             dynamic list = e.Argument;
             var openCompound = (bool)list.openCompound;
             var selection = (FlatDataSet)list.selection;
-            // This runs on the worker thread but reads the selection control.
-            var displayManager = view.SelectDisplayManager.GetSelectedDisplayManager();
+            // Read on the UI thread when the request was made.
+            var displayManager = (string)list.displayManager;
             // An empty choice leaves no leading argument; Trim removes the space that would
             // remain.
             displayManager = displayManager != null ? string.Format("-{0}", displayManager) : string.Empty;
@@ -136,7 +139,7 @@ namespace CydaVik.Commands
                 psi.CreateNoWindow = true;
                 psi.FileName = Path.Combine(foxSystem32Path, "pref.exe");
                 psi.UseShellExecute = false;
-                Process.Start(psi);
+                Process.Start(psi)?.Dispose();
             }
             catch (Exception ex)
             {
