@@ -37,7 +37,7 @@ namespace CydaVik.Tests
         {
             Ui.Run(() =>
             {
-                File.WriteAllText(file, "DM01  DM02 DM03\n");
+                File.WriteAllText(file, "DM01  DM02\r\nDM03\n");
                 var view = new SelectDisplayManager();
 
                 var combo = Load(view, c => c.Items.Count > 1);

@@ -34,9 +34,8 @@ namespace CydaVik.Views {
         return;
       }
       var content = File.ReadAllText(Properties::Settings.Default.DisplayManagersFilePath);
-      // Names are separated by spaces only; line breaks inside the text are not split on but are
-      // removed by Trim, so "DM1\nDM2" stays one entry.
-      var displayManagers = content.Split(new[] { ' ' }).Where(dm => !String.IsNullOrWhiteSpace(dm)).Select(dm => dm.Trim()).ToList();
+      // Names are separated by spaces or line breaks.
+      var displayManagers = content.Split(new[] { ' ', '\r', '\n' }).Where(dm => !String.IsNullOrWhiteSpace(dm)).Select(dm => dm.Trim()).ToList();
       if(displayManagers.Count == 0) {
         EventAggregator.Instance.Publish(new ErrorMessage($"Empty display manager file \"{(Properties::Settings.Default.DisplayManagersFilePath)}\"."));
         e.Cancel = true;
