@@ -30,7 +30,11 @@ namespace CydaVik.Events {
                     // Handlers run in subscription order over a snapshot, so changes made by a
                     // handler apply from the next publish. An exception from one handler skips the
                     // rest.
-                    actions.ToArray().Cast<Action<T>>().ToList().ForEach(a => a.Invoke(message));
+                    object[] snapshot;
+                    lock (actions) {
+                        snapshot = actions.ToArray();
+                    }
+                    snapshot.Cast<Action<T>>().ToList().ForEach(a => a.Invoke(message));
 #pragma warning restore CA1851
                 }
             }
