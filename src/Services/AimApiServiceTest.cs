@@ -23,7 +23,7 @@ namespace CydaVik.Services
             {
                 yield return new Block
                 {
-                    BlockTypeName = $"Type{"001"}",
+                    BlockTypeName = "Type001",
                     Compound = compound,
                     Name = $"Block_{i.ToString("000")}"
                 };
