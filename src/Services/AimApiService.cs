@@ -217,7 +217,7 @@ namespace CydaVik.Services
       // http://www.pinvoke.net/search.aspx?search=an_all_sta&namespace=[All]
 
       var staNames = new Byte[StationNameLength * MaxRecordsPerRequest];
-      var hostNames = new Byte[StationNameLength * MaxRecordsPerRequest];
+      var hostNames = new Byte[HostNameLength * MaxRecordsPerRequest];
       // One station type per record, same index as the name slots.
       var staTypes = new Int32[MaxRecordsPerRequest];
 
@@ -259,7 +259,7 @@ namespace CydaVik.Services
           yield return new ControlProcessor
           {
             Name = staNames.GetNullTerminatedString(i * StationNameLength, StationNameLength),
-            HostName = hostNames.GetNullTerminatedString(i * StationNameLength, StationNameLength),
+            HostName = hostNames.GetNullTerminatedString(i * HostNameLength, HostNameLength),
             StationType = staTypes[i],
           };
         }
