@@ -58,9 +58,9 @@ namespace CydaVik.Commands
 
         private void GetFlatDataSource(object sender, DoWorkEventArgs e)
         {
-            dynamic list = e.Argument;
+            dynamic argument = e.Argument;
             // ToList forces the whole query to run on the worker, not later on the UI thread.
-            e.Result = service.GetFlatDataSet((IEnumerable<Models.ControlProcessor>)list.checkedItems).ToList();
+            e.Result = service.GetFlatDataSet((IEnumerable<Models.ControlProcessor>)argument.checkedItems).ToList();
         }
 
         private void GetFlatDataSourceCompleted(object sender, RunWorkerCompletedEventArgs e)

@@ -101,11 +101,11 @@ namespace CydaVik.Commands
 
         private void OpenInFoxView(object sender, DoWorkEventArgs e)
         {
-            dynamic list = e.Argument;
-            var openCompound = (bool)list.openCompound;
-            var selection = (FlatDataSet)list.selection;
+            dynamic argument = e.Argument;
+            var openCompound = (bool)argument.openCompound;
+            var selection = (FlatDataSet)argument.selection;
             // Read on the UI thread when the request was made.
-            var displayManager = (string)list.displayManager;
+            var displayManager = (string)argument.displayManager;
             // An empty choice leaves no leading argument; Trim removes the space that would
             // remain.
             displayManager = displayManager != null ? string.Format("-{0}", displayManager) : string.Empty;
